@@ -245,8 +245,8 @@ public class Calendar : MonoBehaviour
                 }
             }
         }
-        // cha is the rotation step for cell 0; each cell whose label is found advances it,
-        // wrapping at the rotation length.
+        // cha is the rotation step for cell 0; each cell advances it, wrapping at the rotation
+        // length.
         cha = SwitchShow();
         for (int i = 0; i < SheDings.Length; i++)
         {
@@ -254,19 +254,18 @@ public class Calendar : MonoBehaviour
 
             for (int j = 0; j < switchs.GetLength(0); j++)
             {
-                // A cell whose rotation ID has no label row is left without a label, and cha does
-                // not advance.
+                // A cell whose rotation ID has no label row is left without a label.
                 if (int.Parse(switchs[j, 0]) == int.Parse(strArray[cha]))
                 {
                     Dates[i].GetComponent<Day>().ID = switchs[j, 0];
                     Dates[i].GetComponent<Day>().label.text = switchs[j, 1];
                     Dates[i].GetComponent<Day>().labelStr = switchs[j, 2];
                     Dates[i].GetComponent<Day>().label.color = GetColor(int.Parse(switchs[j,3]));
-                    cha++;
-                    BiJiao(cha);
                     break;
                 }
             }
+            cha++;
+            BiJiao(cha);
         }
 
     }

@@ -169,19 +169,19 @@ public class CreateDBScript : MonoBehaviour
         int li = liCheng;
         float xiShu = 0;
         float xi = 0;
-        // Luggage distances above 7000 read the 7000 row and add an extra amount based on the
-        // distance past 7000. A remainder of 0 adds nothing.
+        // Luggage distances above 7000 read the 7000 row and add an extra amount for each started
+        // 100 past 7000.
         if (tableName == "XingLiDB" && liCheng > 7000)
         {
             li = 7000;
             if ((liCheng - 7000) % 100 != 0)
             {
-                xiShu = (liCheng - 7000) % 100 + 1;
+                xiShu = (liCheng - 7000) / 100 + 1;
 
             }
             else
             {
-                xiShu = (liCheng - 7000) % 100;
+                xiShu = (liCheng - 7000) / 100;
             }
             xiShu = xiShu * 0.029f;
         }
@@ -190,12 +190,12 @@ public class CreateDBScript : MonoBehaviour
             li = 6000;
             if ((liCheng - 6000) % 100 != 0)
             {
-                xiShu = (liCheng - 6000) % 100 + 1;
+                xiShu = (liCheng - 6000) / 100 + 1;
 
             }
             else
             {
-                xiShu = (liCheng - 6000) % 100;
+                xiShu = (liCheng - 6000) / 100;
             }
             switch (leiBie)
             {

@@ -79,13 +79,14 @@ public class LabelSetting : MonoBehaviour
             colValue[3] = ColorDrop.value.ToString();
 
             // The new button is built from the raw input text, not the processed values, and gets
-            // no ID, so it has none until the list is reloaded.
+            // the ID that the database gave its row.
             Pre = Instantiate(SetPre);
             Pre.GetComponent<LabelButton>().name = LabelName.text;
             Pre.GetComponent<LabelButton>().remarks = LabelRemarks.text;
             Pre.GetComponent<LabelButton>().color = GetColor(ColorDrop.value);
             Pre.GetComponent<LabelButton>().colorNum = ColorDrop.value;
             EventSystem.GetComponent<CreateDBScript>().InsertLabel(colValue);
+            Pre.GetComponent<LabelButton>().ID = EventSystem.GetComponent<CreateDBScript>().GetIDByTecket("round", new string[] { "name", "remarks", "color" }, new string[] { colValue[1], colValue[2], colValue[3] });
             Debug.Log("添加标签：" + LabelName.text + "/颜色：" + ColorDrop.value + "/标注：" + LabelRemarks.text);
             Pre.transform.SetParent(ZhanShi.transform, false);
             

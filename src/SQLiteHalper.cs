@@ -157,7 +157,7 @@ public class SQLiteHalper
     public SqliteDataReader GetUserPhoneNum()
     {
 
-        string queryStr = "select * from ZhiBanXunHuan where UserPhonNum";
+        string queryStr = "select * from ZhiBanXunHuan where UserPhoneNum";
 
         return ExecuteSQL(queryStr);
 
