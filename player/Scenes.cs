@@ -135,7 +135,7 @@ public static class Scenes
         // The rotation page is rebuilt after a reset, so its rows are emptied first.
         Btn("重置标签", biaoQian, rotation.QingKongZhanShi, rotation.QingKongXunHuan, labels.RestLabel);
 
-        menu.ShangCengYeMian = Make("ShangCeng", null).transform.gameObject;
+        menu.ShangCengYeMian = Make("ShangCeng", null);
         menu.MyImage = Engine.Prefab(Make("Toast", null));
         menu.MyImage.AddComponent<Image>();
         Label("Text", menu.MyImage.transform, "");
