@@ -250,12 +250,15 @@ public class Calendar : MonoBehaviour
         cha = SwitchShow();
         for (int i = 0; i < SheDings.Length; i++)
         {
-           
+            Dates[i].GetComponent<Day>().ID = null;
+            Dates[i].GetComponent<Day>().label.text = string.Empty;
+            Dates[i].GetComponent<Day>().labelStr = null;
 
             for (int j = 0; j < switchs.GetLength(0); j++)
             {
-                // A cell whose rotation ID has no label row is left without a label.
-                if (int.Parse(switchs[j, 0]) == int.Parse(strArray[cha]))
+                // A cell whose rotation ID has no label row, or an empty rotation, is left without
+                // a label.
+                if (switchs[j, 0] == strArray[cha])
                 {
                     Dates[i].GetComponent<Day>().ID = switchs[j, 0];
                     Dates[i].GetComponent<Day>().label.text = switchs[j, 1];

@@ -93,7 +93,7 @@ public class CreateDBScript : MonoBehaviour
     {
         SQLiteHalper SQL = new SQLiteHalper("URI=file:" + appDBPath);
         SqliteDataReader reader = SQL.QueryFullTable(tableName, colNames, colValues);
-        int count = 1;
+        int count = 0;
         while (reader.Read())
         {
             count++;
@@ -133,7 +133,7 @@ public class CreateDBScript : MonoBehaviour
         int count = 0;
         while (reader.Read())
         {
-            if (reader.GetOrdinal("piaozhong") != 0)
+            if (reader.GetInt32(reader.GetOrdinal("piaozhong")) != 0)
             {
                 count++;
             }
@@ -144,7 +144,7 @@ public class CreateDBScript : MonoBehaviour
         int i = 0;
         while (reader.Read())
         {
-            if (reader.GetOrdinal("piaozhong") != 0)
+            if (reader.GetInt32(reader.GetOrdinal("piaozhong")) != 0)
             {
                 index[i, 0] = reader.GetInt32(reader.GetOrdinal("piaozhong"));
                 index[i, 1] = reader.GetInt32(reader.GetOrdinal("fuhao"));

@@ -49,9 +49,9 @@ public class LabelSetting : MonoBehaviour
 
     public void UpdLabel()
     {
-        // An empty name means no label has been picked above, so nothing is written and a toast
-        // asks the user to choose one first.
-        if(string.IsNullOrEmpty(LabelName.text))
+        // An empty name or ID 0 means no label has been picked above, so nothing is written and a
+        // toast asks the user to choose one first.
+        if(string.IsNullOrEmpty(LabelName.text) || ID == 0)
         {
             EventSystem.GetComponent<MainMenu>().ShowToast("请选择上方标签\r\n更改标签的简称或备注后\r\n再点击确认更新");
         }
@@ -59,9 +59,14 @@ public class LabelSetting : MonoBehaviour
         {
             colNames = new string[3] { "name", "remarks", "color" };
             colValues = new string[3] { EventSystem.GetComponent<MainMenu>().JiaGongStr(LabelName.text), EventSystem.GetComponent<MainMenu>().JiaGongStr(LabelRemarks.text), ColorDrop.value.ToString() };
-            // Updates the row whose ID is the one last selected; ID keeps its default until a
-            // label button sets it.
+            // Updates the row whose ID is the one last selected, then rebuilds the list so the
+            // buttons show the stored values.
             EventSystem.GetComponent<CreateDBScript>().UpdateTicket("round", colNames, colValues, "ID", ID.ToString());
+            for (int i = 0; i < ZhanShi.childCount; i++)
+            {
+                Destroy(ZhanShi.GetChild(i).gameObject);
+            }
+            Show();
         }
 
     }
@@ -103,7 +108,11 @@ public class LabelSetting : MonoBehaviour
     public void DelLabel()
     {
         // Deletes the selected row, clears the rotation, then closes the gap so that IDs stay
-        // consecutive.
+        // consecutive. ID 0 means no label is selected, so nothing is done.
+        if (ID == 0)
+        {
+            return;
+        }
         colNames = new string[] { "ID" };
         colValues = new string[] { ID.ToString() };
         EventSystem.GetComponent<CreateDBScript>().DelOneLabel("round", colNames, colValues);
@@ -123,6 +132,8 @@ public class LabelSetting : MonoBehaviour
                 EventSystem.GetComponent<CreateDBScript>().UpdateTicket("round", colNames, colValues, "ID", ID.ToString());
             }
         }
+        // The deleted label was the selection, so none is selected now.
+        ID = 0;
 
 
         // Every shown button is destroyed and the list rebuilt from the database, so the buttons
@@ -170,7 +181,12 @@ public class LabelSetting : MonoBehaviour
             EventSystem.GetComponent<CreateDBScript>().InsertLabel(value);
         }
 
-        // MainMenu is left to refresh its own view after the reset.
+        // The list is rebuilt from the defaults, and MainMenu refreshes the rotation page.
+        for (int i = 0; i < ZhanShi.childCount; i++)
+        {
+            Destroy(ZhanShi.GetChild(i).gameObject);
+        }
+        Show();
         EventSystem.GetComponent<MainMenu>().RestLabel();
     }
 

@@ -43,6 +43,7 @@ public class SQLiteHalper
         if (dbCommand!=null)
         {
             dbCommand.Cancel();
+            dbCommand.Dispose();
         }
 
         dbCommand = null;

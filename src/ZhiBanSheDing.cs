@@ -42,7 +42,7 @@ public class ZhiBanSheDing : MonoBehaviour {
     /// </summary>
     public void QueDingXunHuan()
     {
-        if (Tian.text == string.Empty ||int.Parse(Tian.text) <= 0 || int.Parse(Tian.text) > ZhanShi.childCount)
+        if (!int.TryParse(Tian.text, out int tian) || tian <= 0 || tian > ZhanShi.childCount)
         {
             FangFa.ShowToast("输入天数有误");
             return;

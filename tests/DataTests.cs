@@ -40,9 +40,10 @@ public class DataTests
         CreateDBScript db = Play.Db;
         db.InsertTicket("TicketDB", new[] { "NULL", "1", "65", "100", "199", "50", "'2026-01-02'" });
         db.InsertTicket("TicketDB", new[] { "NULL", "2", "66", "300", "399", "20", "'2026-01-03'" });
+        db.InsertTicket("TicketDB", new[] { "NULL", "0", "67", "500", "599", "10", "'2026-01-04'" });
         Assert.Equal(2, db.GetIDByTecket("TicketDB", new[] { "QiHao" }, new[] { "300" }));
         db.UpdateTicket("TicketDB", new[] { "YuHao" }, new[] { "40" }, "ID", "1");
-        Assert.Equal(40, db.GetTecketByID("TicketDB", new[] { "ID" }, new[] { "1" })[0, 4]);
+        Assert.Equal(new[,] { { 1, 65, 100, 199, 40 } }, db.GetTecketByID("TicketDB", new[] { "ID" }, new[] { "1" }));
         db.Delete("TicketDB", new[] { "ID" }, new[] { "2" });
         Assert.Equal(new[,] { { 1, 65, 100, 199, 40 } }, db.LiShiDaoRu());
     }

@@ -170,9 +170,11 @@ public class ScreenTests
         Assert.Equal(Color.blue, Play.All("LabelButton(Clone)")[8].GetComponentInChildren<Text>().color);
         Play.Run("type LabelName 晚班", "tap 更新标签", "type LabelName", "tap 添加标签");
         Assert.Equal(new[] { "9", "晚班", "七点", "3" }, Enumerable.Range(0, 4).Select(i => Play.Db.GetLabel()[8, i]));
+        Assert.Equal("晚班", Play.Text("LabelButton(Clone)", 8));
         Assert.Equal(9, Play.Db.GetLabel().GetLength(0));
         Play.Run("tap 重置标签");
         Assert.Equal(8, Play.Db.GetLabel().GetLength(0));
+        Assert.Equal(8, Children("BiaoQian"));
         Assert.Equal(8, Children("XuanZe"));
         Assert.Equal(2, Children("XunHuan"));
     }
@@ -181,11 +183,16 @@ public class ScreenTests
     public void DeletingALabelClosesUpTheLaterIdsClearsTheRotationAndRebuildsTheList()
     {
         Play.ToCalendar();
+        Play.Run("tap 删除标签");
+        Assert.Equal("1_2", Play.Db.GetSwitch()[3]);
         Play.Run("tap LabelButton(Clone) 1", "tap 删除标签");
         string[,] labels = Play.Db.GetLabel();
         Assert.Equal("1 值班,2 白班,3 夜班,4 上午,5 下午,6 前夜,7 后夜", string.Join(",", Enumerable.Range(0, 7).Select(i => labels[i, 0] + " " + labels[i, 1])));
         Assert.Equal("", Play.Db.GetSwitch()[3]);
         Assert.Equal("白班", Play.Text("LabelButton(Clone)", 1));
+        Play.Run("type LabelName 早", "tap 添加标签", "tap 删除标签", "tap 更新标签");
+        Assert.Equal(8, Play.Db.GetLabel().GetLength(0));
+        Assert.Equal("请选择上方标签\r\n更改标签的简称或备注后\r\n再点击确认更新", Toast());
     }
 
     [Fact]
