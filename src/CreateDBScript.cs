@@ -682,7 +682,7 @@ public class CreateDBScript : MonoBehaviour
         {
             // Single quotes are doubled and the value is wrapped in quotes, so names go into the
             // SQL text as string literals.
-            colValue[0] = "'" + (colValues[i] == null ? null : colValues[i].Replace("'", "''")) + "'";
+            colValue[0] = "'" + colValues[i]?.Replace("'", "''") + "'";
             // colValues[i] is written to LeiBieDB row ID i+1.
             SQL.UpdateInto("LeiBieDB", colNames, colValue, "ID", (i + 1).ToString());
         }

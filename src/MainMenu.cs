@@ -42,7 +42,7 @@ public class MainMenu : MonoBehaviour
 
     public string JiaGongStr(string str) {
         // Doubles single quotes and wraps the value, ready to embed as a SQL string literal.
-        return "'" + (str == null ? null : str.Replace("'", "''")) + "'";
+        return "'" + str?.Replace("'", "''") + "'";
     }
 
     #region 退出游戏
