@@ -175,34 +175,25 @@ public class Calendar : MonoBehaviour
         {
             if (i < first_week)
             {
-                switch (i)
+                if (i == 0)
                 {
-                    case 0:
-                        // First is the date in cell 0 (Monday of the first row) and is the point
-                        // that rotation offsets are measured from.
-                        First = dt_this.AddMonths(0).AddDays(-i + lastmonth - first_week + 1);
-                     
-                        break;
-                    default:
-                        break;
-                };
+                    // First is the date in cell 0 (Monday of the first row) and is the point
+                    // that rotation offsets are measured from.
+                    First = dt_this.AddDays(-i + lastmonth - first_week + 1);
+                }
                 // Leading cells are filled backwards: cell first_week-1 gets the last day of the
                 // previous month.
-                Days[first_week - 1 - i].text = dt_this.AddMonths(0).AddDays(-i + lastmonth).Day.ToString();  //日
+                Days[first_week - 1 - i].text = dt_this.AddDays(-i + lastmonth).Day.ToString();  //日
                 Days[first_week - 1 - i].color = new Color(1, 0, 0,0.5f);
                 Days[first_week - 1 - i].GetComponentInParent<Image>().color = new Color(0.9f, 0.9f, 0.9f, 0.9f);
             }
             else
             {
-                switch (i)
+                if (i == first_week)
                 {
-                    case int a when (a == first_week):
-                        // For a month starting on Sunday, first_week is 7, so a whole week of the
-                        // previous month comes first.
-                        First = dt_that.AddDays(thismonthday - 1 - first_week);
-                        break;
-                    default:
-                        break;
+                    // For a month starting on Sunday, first_week is 7, so a whole week of the
+                    // previous month comes first.
+                    First = dt_that.AddDays(thismonthday - 1 - first_week);
                 }
 
                 if (i <= c_days)
@@ -379,7 +370,7 @@ public class Calendar : MonoBehaviour
         }
         else
         {
-            lianWang[0] = 3.ToString();
+            lianWang[0] = "3";
             FangFa.GetComponent<CreateDBScript>().LianWangGengXin(lianWang);
         }
     }
