@@ -26,9 +26,7 @@ public class ZhiBanSheDing : MonoBehaviour {
 
     public void RestShow()
     {
-        switchDB = null;
         switchDB = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
-        labelDB = null;
         labelDB = EventSystem.GetComponent<CreateDBScript>().GetLabel();
         LabelShow();
         SwitchShow();
