@@ -193,10 +193,8 @@ public class LabelSetting : MonoBehaviour
 
 
     //////////////////////显示全部标签////////////////////////////////
-    private void LabelShow(string[,] labeDB)
+    private void LabelShow(string[,] labelDB)
     {
-        // The loop reads the labelDB field, not the labeDB parameter; both refer to the same array
-        // when called from Show.
         for (int i = 0; i < labelDB.GetLength(0); i++)
         {
             Pre = Instantiate(SetPre);

@@ -11,7 +11,7 @@ public class SplashTimer : MonoBehaviour {
     public Toggle toggle;
 
     private bool isOK = false;
-    private string[] isTrue;
+    private string[] switchDB;
     private double time = 7;
     private int timeTemp = 7;
 
@@ -20,7 +20,7 @@ public class SplashTimer : MonoBehaviour {
     void Start ()
     {
         GameObject.Find("EventSystem").GetComponent<Example>().LoadSplashAd();
-        isTrue = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
+        switchDB = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
     }
 
     // Update is called once per frame
@@ -28,7 +28,7 @@ public class SplashTimer : MonoBehaviour {
     {
         // The switch row is reread every frame so that a change to the flag is seen without
         // restarting.
-        isTrue = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
+        switchDB = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
         time -= Time.deltaTime;
         // The shown number drops once for each whole second elapsed, and stops at 0 once time goes
         // negative.
@@ -50,10 +50,10 @@ public class SplashTimer : MonoBehaviour {
         if(toggle.isOn)
         {
             IsTrue(true);
-            isTrue = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
+            switchDB = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
         }
 
-        if (time <= 0 && !isOK && isTrue[4] == "2")
+        if (time <= 0 && !isOK && switchDB[4] == "2")
         {
             // isOK makes the scene load start only once even though Update keeps running.
             isOK = true;
@@ -61,7 +61,7 @@ public class SplashTimer : MonoBehaviour {
         }
         else
         {
-            isTrue = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
+            switchDB = EventSystem.GetComponent<CreateDBScript>().GetSwitch();
         }
 	}
 
