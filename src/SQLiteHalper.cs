@@ -28,8 +28,7 @@ public class SQLiteHalper
             
         }
         catch (UnityException e) {
-            string mst = e.ToString();
-            Debug.Log(mst);
+            Debug.Log(e.ToString());
         }
        
 
